@@ -1,0 +1,17 @@
+using UnityEngine;
+
+
+/// <summary>
+/// OpenUrlYouTube must stay public so a button's OnClick can call it.
+/// </summary>
+public class ButtonYouTube : MonoBehaviour
+{
+    /// <summary>
+    /// Atta the button in the scene.
+    /// </summary>
+    public void OpenUrlYouTube()
+    {
+        //Create the url for the youtube channel
+        Application.OpenURL("https://www.youtube.com/channel/EXAMPLE_CHANNEL_ID?sub_confirmation=1");
+    }
+}
