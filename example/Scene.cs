@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
+using static CraftingType;
+using static ItemType;
 using Object = UnityEngine.Object;
 
-/// <summary>
-/// Does the editor's part: lays out the scene and its prefabs, then sends Awake, OnEnable and Start.
-/// </summary>
+// The editor's part: lays out the scene and prefabs, then sends Awake, OnEnable and Start.
 public static class Scene
 {
   static GameObject root;
@@ -19,15 +19,11 @@ public static class Scene
     }
     root = new GameObject ("Scene");
     ItemsSetup setup = Add<ItemsSetup> (root, "ItemsSetup");
-    setup.items = Enum.GetValues<ItemType> ().Select (t => new ItemStats { type = t, itemName = t.ToString (), inventoryItemSprite = new Sprite { name = t.ToString () }, showCount = true }).ToList ();
-    setup.recipes = new List<CraftingRecipe> {
-      Recipe (CraftingType.Hands, ItemType.HealthPotion, (ItemType.Herb, 3), (ItemType.Water, 1)),
-      Recipe (CraftingType.Hands, ItemType.Herb, (ItemType.Water, 2)),
-      Recipe (CraftingType.Campfire, ItemType.Water, (ItemType.Herb, 1))
-    };
+    setup.items = Enum.GetValues<ItemType> ().Select (t => new ItemStats { type = t, itemName = t + "", inventoryItemSprite = new Sprite { name = t + "" } }).ToList ();
+    setup.recipes = new List<CraftingRecipe> { Recipe (Hands, HealthPotion, (Herb, 3), (Water, 1)), Recipe (Hands, Herb, (Water, 2)), Recipe (Campfire, Water, (Herb, 1)) };
     GameController game = Add<GameController> (root, "GameController");
     game.playerData = new PlayerData { counterGathered = gathered };
-    game.CraftingPossible = CraftingType.Hands;
+    game.CraftingPossible = Hands;
     InventoryItem item = Add<InventoryItem> (root, "Item");
     Add<Image> (item.gameObject, "Icon");
     Add<InventoryBackpack> (root, "Backpack").itemPrefab = item.gameObject;
@@ -38,8 +34,7 @@ public static class Scene
     window.recipeItemPrefab = recipe.gameObject;
     window.recipesGridTrf = Add<Transform> (window.gameObject, "Grid");
     window.recipeItems = new List<RecipeItem> ();
-    RecipeDetails details = Add<RecipeDetails> (root, "RecipeDetails");
-    details.text = details.gameObject.AddComponent<Text> ();
+    Add<RecipeDetails> (root, "RecipeDetails").text = Add<Text> (root, "Text");
     Add<ButtonYouTube> (root, "ButtonYouTube");
     Add<LootItem> (root, "Loot");
     root.BroadcastMessage ("Awake");
@@ -54,9 +49,9 @@ public static class Scene
     return obj.GetComponent<T> () ?? obj.AddComponent<T> ();
   }
 
-  static CraftingRecipe Recipe (CraftingType type, ItemType result, params (ItemType type, int count)[] ingredients)
+  static CraftingRecipe Recipe (CraftingType type, ItemType result, params (ItemType, int)[] ingredients)
   {
-    return new CraftingRecipe { Type = type, result = result, ingredients = ingredients.Select (i => new CraftingIngredient { type = i.type, count = i.count }).ToList () };
+    return new CraftingRecipe { Type = type, result = result, ingredients = ingredients.Select (i => new CraftingIngredient { type = i.Item1, count = i.Item2 }).ToList () };
   }
 
   static void Main (string[] args)
@@ -65,17 +60,17 @@ public static class Scene
     InventoryBackpack backpack = InventoryBackpack.Instance;
     RecipesWindow window = RecipesWindow.Instance;
     string Backpack () => string.Join (", ", backpack.items.Select (i => i.type + " " + i.count));
+    string Details () => RecipeDetails.Instance.text.text;
     backpack.UpdateItemsCount ();
-    Console.WriteLine ("UpdateItemsCount, backpack: " + Backpack ());
+    Console.WriteLine ("UpdateItemsCount: " + Backpack ());
     window.OpenCraft ();
-    Console.WriteLine ("OpenCraft, rows: " + string.Join (", ", window.recipeItems.Select (r => r.text.text + (r.button.colors.normalColor == window.inactiveColor ? " (greyed)" : ""))));
-    Console.WriteLine ("  details: " + RecipeDetails.Instance.text.text);
+    Console.WriteLine ("OpenCraft: " + string.Join (", ", window.recipeItems.Select (r => r.text.text + (r.button.colors.normalColor == window.inactiveColor ? " (greyed)" : ""))) + "; " + Details ());
     window.recipeItems [1].ItemClick ();
-    Console.WriteLine ("ItemClick on the second row, details: " + RecipeDetails.Instance.text.text);
+    Console.WriteLine ("ItemClick on row 2: " + Details ());
     window.gameObject.BroadcastMessage ("OnEnable");
-    Console.WriteLine ("Window reopened, details: " + RecipeDetails.Instance.text.text);
-    backpack.RemoveItem (ItemType.Water);
-    Console.WriteLine ("RemoveItem Water, backpack: " + Backpack ());
+    Console.WriteLine ("Reopened: " + Details ());
+    backpack.RemoveItem (Water);
+    Console.WriteLine ("RemoveItem Water: " + Backpack ());
     Console.Write ("OpenUrlYouTube: ");
     Object.FindObjectOfType<ButtonYouTube> ().OpenUrlYouTube ();
     Console.WriteLine ("Loot tag: " + Object.FindObjectOfType<LootItem> ().tag);

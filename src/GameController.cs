@@ -19,6 +19,5 @@ public class GameController : MonoBehaviour
 [Serializable]
 public class PlayerData
 {
-  // The gathered count of each item, indexed by the ItemType value.
   public int[] counterGathered;
 }

@@ -5,11 +5,7 @@ using UnityEngine.EventSystems;
 public abstract class InventoryPanel : MonoBehaviour
 {
   public Dictionary<ItemType, InventoryItem> itemsDictionary = new Dictionary<ItemType, InventoryItem> ();
-  public IEnumerable<InventoryItem> items {
-    get {
-      return itemsDictionary.Values;
-    }
-  }
+  public IEnumerable<InventoryItem> items => itemsDictionary.Values;
 
   public abstract void OnDrop (PointerEventData eventData);
 

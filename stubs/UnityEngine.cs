@@ -14,14 +14,13 @@ namespace UnityEngine
     bool destroyed;
     public virtual string name { get; set; }
 
-    public Object ()
-    {
-      all.Add (this);
-    }
+    public Object () => all.Add (this);
 
     static bool Dead (Object o) => (object)o == null || o.destroyed;
     public static bool operator == (Object a, Object b) => Dead (a) ? Dead (b) : ReferenceEquals (a, b);
     public static bool operator != (Object a, Object b) => !(a == b);
+
+    public static T FindObjectOfType<T> () where T : Object => all.OfType<T> ().FirstOrDefault (o => o != null);
 
     public static void Destroy (GameObject obj)
     {
@@ -30,14 +29,12 @@ namespace UnityEngine
       }
     }
 
-    /// <summary>
-    /// Fields that point inside the original are pointed at their copies.
-    /// </summary>
+    // Fields that point inside the original are pointed at their copies.
     public static GameObject Instantiate (GameObject original)
     {
       var copies = new Dictionary<Object, Object> ();
       GameObject copy = Copy (original, copies);
-      copy.name = original.name + "(Clone)";
+      copy.name += "(Clone)";
       foreach (Object o in copies.Values) {
         for (Type t = o.GetType (); t != typeof (object); t = t.BaseType) {
           foreach (FieldInfo f in t.GetFields (Members | BindingFlags.DeclaredOnly)) {
@@ -64,8 +61,6 @@ namespace UnityEngine
       all.Add (copies [original] = copy);
       return copy;
     }
-
-    public static T FindObjectOfType<T> () where T : Object => all.OfType<T> ().FirstOrDefault (o => o != null);
   }
 
   public class GameObject : Object
@@ -87,7 +82,6 @@ namespace UnityEngine
     }
 
     public T GetComponent<T> () => components.OfType<T> ().FirstOrDefault ();
-
     public T[] GetComponentsInChildren<T> () => components.OfType<T> ().Concat (transform.children.SelectMany (t => t.gameObject.GetComponentsInChildren<T> ())).ToArray ();
 
     public void BroadcastMessage (string methodName)
@@ -104,26 +98,19 @@ namespace UnityEngine
     public string tag;
     public Transform transform => gameObject.transform;
     public override string name { get => gameObject.name; set => gameObject.name = value; }
-
-    public T GetComponentInChildren<T> () => gameObject.GetComponentsInChildren<T> ().FirstOrDefault ();
-
+    public T GetComponentInChildren<T> () => GetComponentsInChildren<T> ().FirstOrDefault ();
     public T[] GetComponentsInChildren<T> () => gameObject.GetComponentsInChildren<T> ();
   }
 
   public class Transform : Component
   {
     internal List<Transform> children = new List<Transform> ();
-
     public void SetParent (Transform parent, bool worldPositionStays) => parent.children.Add (this);
   }
 
-  public class MonoBehaviour : Component
-  {
-  }
+  public class MonoBehaviour : Component { }
 
-  public class Sprite : Object
-  {
-  }
+  public class Sprite : Object { }
 
   public record struct Color (float r, float g, float b, float a)
   {
@@ -133,42 +120,21 @@ namespace UnityEngine
 
   public static class Application
   {
-    // No browser here: the address goes to standard output.
     public static void OpenURL (string url) => Console.WriteLine (url);
   }
 }
 
 namespace UnityEngine.UI
 {
-  public class Image : Component
-  {
-    public Sprite sprite;
-  }
-
-  public class Text : Component
-  {
-    public string text;
-  }
-
-  public class Button : Component
-  {
-    public ColorBlock colors;
-  }
-
-  public struct ColorBlock
-  {
-    public Color normalColor;
-    public Color highlightedColor;
-  }
+  public class Image : Component { public Sprite sprite; }
+  public class Text : Component { public string text; }
+  public class Button : Component { public ColorBlock colors; }
+  public struct ColorBlock { public Color normalColor, highlightedColor; }
 }
 
 namespace UnityEngine.EventSystems
 {
-  public class PointerEventData
-  {
-  }
+  public class PointerEventData { }
 }
 
-namespace UnityEngine.SceneManagement
-{
-}
+namespace UnityEngine.SceneManagement { }
