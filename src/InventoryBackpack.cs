@@ -80,8 +80,7 @@ public class InventoryBackpack : InventoryPanel
       InventoryItem newItem = Instantiate (itemPrefab).GetComponent<InventoryItem> ();
       newItem.type = type;
       ItemStats stats = ItemsSetup.Instance.itemsDictionary [type];
-      // A new entry starts at the configured start count, not at the passed count.
-      newItem.count = stats.countOnStart;
+      newItem.count = count;
       newItem.showCount = stats.showCount;
       newItem.usingType = stats.usingType;
       newItem.gameObject.name = stats.itemName + newItem.gameObject.name;
@@ -97,7 +96,7 @@ public class InventoryBackpack : InventoryPanel
   public void UpdateItemsCount ()
   {
     // find out which ones should be instantiated
-    int count = itemsDictionary.Count;
+    int count = ItemsSetup.Instance.itemsDictionary.Count;
     List<ItemType> typesShouldBeInstantiated = new List<ItemType> ();
     for (int i = 0; i < count; i++) {
       // The tally array is indexed by the ItemType value.

@@ -7,7 +7,6 @@ public class ItemStats
   public ItemType type;
   public string itemName;
   public Sprite inventoryItemSprite;
-  public int countOnStart;
   public bool showCount;
   public UsingType usingType;
 }

@@ -47,4 +47,18 @@ public class GameTests
     Assert.NotSame (first, InventoryBackpack.Instance);
     Assert.False (InventoryBackpack.Instance == null);
   }
+
+  [Fact]
+  public void UpdateItemsCountFollowsTheGatheredCounts ()
+  {
+    Scene.Load (2, 0, 1);
+    InventoryBackpack backpack = InventoryBackpack.Instance;
+    backpack.UpdateItemsCount ();
+    InventoryItem potion = backpack.itemsDictionary [ItemType.HealthPotion];
+    Assert.Equal (new[] { (ItemType.HealthPotion, 2), (ItemType.Water, 1) }, backpack.items.Select (i => (i.type, i.count)).OrderBy (i => i));
+    GameController.Instance.playerData.counterGathered = new[] { 0, 5, 1 };
+    backpack.UpdateItemsCount ();
+    Assert.Equal (new[] { (ItemType.Herb, 5), (ItemType.Water, 1) }, backpack.items.Select (i => (i.type, i.count)).OrderBy (i => i));
+    Assert.True (potion == null);
+  }
 }
