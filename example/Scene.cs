@@ -49,10 +49,7 @@ public static class Scene
     return obj.GetComponent<T> () ?? obj.AddComponent<T> ();
   }
 
-  static CraftingRecipe Recipe (CraftingType type, ItemType result, params (ItemType, int)[] ingredients)
-  {
-    return new CraftingRecipe { Type = type, result = result, ingredients = ingredients.Select (i => new CraftingIngredient { type = i.Item1, count = i.Item2 }).ToList () };
-  }
+  static CraftingRecipe Recipe (CraftingType type, ItemType result, params (ItemType, int)[] ingredients) => new CraftingRecipe { Type = type, result = result, ingredients = ingredients.Select (i => new CraftingIngredient { type = i.Item1, count = i.Item2 }).ToList () };
 
   static void Main (string[] args)
   {

@@ -11,6 +11,7 @@ namespace UnityEngine
   {
     internal const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
     static readonly List<Object> all = new List<Object> ();
+    static readonly Dictionary<Object, Object> copies = new Dictionary<Object, Object> ();
     bool destroyed;
     public virtual string name { get; set; }
 
@@ -32,11 +33,11 @@ namespace UnityEngine
     // Fields that point inside the original are pointed at their copies.
     public static GameObject Instantiate (GameObject original)
     {
-      var copies = new Dictionary<Object, Object> ();
-      GameObject copy = Copy (original, copies);
+      copies.Clear ();
+      GameObject copy = Copy (original);
       copy.name += "(Clone)";
       foreach (Object o in copies.Values) {
-        for (Type t = o.GetType (); t != typeof (object); t = t.BaseType) {
+        for (Type t = o.GetType (); t != null; t = t.BaseType) {
           foreach (FieldInfo f in t.GetFields (Members | BindingFlags.DeclaredOnly)) {
             if (f.GetValue (o) is Object v && copies.TryGetValue (v, out Object c)) {
               f.SetValue (o, c);
@@ -47,15 +48,15 @@ namespace UnityEngine
       return copy;
     }
 
-    static GameObject Copy (GameObject original, Dictionary<Object, Object> copies)
+    static GameObject Copy (GameObject original)
     {
-      GameObject copy = Clone (original, copies);
-      copy.components = original.components.Select (c => Clone (c, copies)).ToList ();
-      copy.transform.children = original.transform.children.Select (t => Copy (t.gameObject, copies).transform).ToList ();
+      GameObject copy = Clone (original);
+      copy.components = original.components.Select (Clone).ToList ();
+      copy.transform.children = original.transform.children.Select (t => Copy (t.gameObject).transform).ToList ();
       return copy;
     }
 
-    static T Clone<T> (T original, Dictionary<Object, Object> copies) where T : Object
+    static T Clone<T> (T original) where T : Object
     {
       T copy = (T)original.MemberwiseClone ();
       all.Add (copies [original] = copy);
