@@ -25,6 +25,7 @@ public static class Scene
     game.playerData = new PlayerData { counterGathered = gathered };
     game.CraftingPossible = Hands;
     InventoryItem item = Add<InventoryItem> (root, "Item");
+    item.gameObject.AddComponent<Image> ();
     Add<Image> (item.gameObject, "Icon");
     Add<InventoryBackpack> (root, "Backpack").itemPrefab = item.gameObject;
     RecipeItem recipe = Add<RecipeItem> (root, "Recipe");

@@ -61,7 +61,7 @@ public class InventoryBackpack : InventoryPanel
     InventoryItem ii = Instantiate (itemPrefab).GetComponent<InventoryItem> ();
     ii.type = type;
     ItemStats stats = ItemsSetup.Instance.itemsDictionary [type];
-    Image sr = ii.GetComponentInChildren<Image> ();
+    Image sr = ii.GetComponentsInChildren<Image> ().First (img => img.gameObject != ii.gameObject);
     sr.sprite = stats.inventoryItemSprite;
     return ii;
   }

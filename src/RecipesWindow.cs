@@ -61,7 +61,9 @@ public class RecipesWindow : MonoBehaviour
       }
     }
     UpdateAvailability ();
-    RecipeDetails.Instance.Set (recipeItems [0].craftingRecipe);
+    if (recipeItems.Count > 0) {
+      RecipeDetails.Instance.Set (recipeItems [0].craftingRecipe);
+    }
   }
 
   public void UpdateAvailability ()

@@ -99,7 +99,6 @@ namespace UnityEngine
     public string tag;
     public Transform transform => gameObject.transform;
     public override string name { get => gameObject.name; set => gameObject.name = value; }
-    public T GetComponentInChildren<T> () => GetComponentsInChildren<T> ().FirstOrDefault ();
     public T[] GetComponentsInChildren<T> () => gameObject.GetComponentsInChildren<T> ();
   }
 

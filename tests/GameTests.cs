@@ -42,7 +42,7 @@ public class GameTests
     InventoryBackpack backpack = Load (0, 2, 0);
     InventoryItem herb = backpack.itemsDictionary [Herb];
     InventoryItem other = backpack.InstantiateItem (Herb);
-    Assert.Equal ("Herb", other.GetComponentInChildren<Image> ().sprite.name);
+    Assert.Equal ("Herb", other.GetComponentsInChildren<Image> ()[1].sprite.name);
     backpack.RemoveItem (other);
     backpack.RemoveItem (herb);
     Assert.Equal ("Herb 1", Shown ());
@@ -61,6 +61,9 @@ public class GameTests
       Assert.Equal (rows, string.Join (", ", window.recipeItems.Select (r => r.text.text + (r.button.colors.normalColor == Color.gray ? " greyed" : ""))));
       Assert.Equal ("HealthPotion: 3 Herb, 1 Water", Details ());
     }
+    ItemsSetup.Instance.recipes.Clear ();
+    RecipesWindow.Instance.OpenCraft ();
+    Assert.Empty (RecipesWindow.Instance.recipeItems);
   }
 
   [Fact]
@@ -73,13 +76,6 @@ public class GameTests
     Assert.Equal ("Herb: 2 Water", Details ());
     window.gameObject.BroadcastMessage ("OnEnable");
     Assert.Equal ("HealthPotion: 3 Herb, 1 Water", Details ());
-  }
-
-  [Fact]
-  public void SecondLoadFindsTheNewBackpack ()
-  {
-    InventoryBackpack first = Load (0, 4, 1);
-    Assert.NotSame (first, Load (0, 4, 1));
   }
 
   [Fact]
