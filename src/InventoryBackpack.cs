@@ -107,10 +107,10 @@ public class InventoryBackpack : InventoryPanel
     // find out which ones already are, remove from list
     List<ItemType> itemTypes = items.Select (ii => ii.type).ToList ();
     // Types with a positive tally but no shown item; UpdateItemCount creates these.
-    List<ItemType> typesShouldBeRemoved = typesShouldBeInstantiated.Except (itemTypes).ToList ();
+    List<ItemType> typesShouldBeCreated = typesShouldBeInstantiated.Except (itemTypes).ToList ();
     // find out which ones have changed count, update
     List<ItemType> typesShouldBeUpdated = items.Where (ii => GameController.Instance.playerData.counterGathered [(int)ii.type] != ii.count).Select (ii => ii.type).ToList ();
-    typesShouldBeUpdated.AddRange (typesShouldBeRemoved);
+    typesShouldBeUpdated.AddRange (typesShouldBeCreated);
     foreach (ItemType type in typesShouldBeUpdated) {
       int countToSet = GameController.Instance.playerData.counterGathered [(int)type];
       UpdateItemCount (type, countToSet);
