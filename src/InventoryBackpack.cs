@@ -61,8 +61,8 @@ public class InventoryBackpack : InventoryPanel
     InventoryItem ii = Instantiate (itemPrefab).GetComponent<InventoryItem> ();
     ii.type = type;
     ItemStats stats = ItemsSetup.Instance.itemsDictionary [type];
-    Image sr = ii.GetComponentsInChildren<Image> ().First (img => img.gameObject != ii.gameObject);
-    sr.sprite = stats.inventoryItemSprite;
+    Image icon = ii.GetComponentsInChildren<Image> ().First (img => img.gameObject != ii.gameObject);
+    icon.sprite = stats.inventoryItemSprite;
     return ii;
   }
 
@@ -86,8 +86,8 @@ public class InventoryBackpack : InventoryPanel
       newItem.gameObject.name = stats.itemName + newItem.gameObject.name;
       // GetComponentsInChildren includes the root's own Image, so the root is skipped to reach the
       // icon.
-      Image sr = newItem.GetComponentsInChildren<Image> ().First (img => img.gameObject != newItem.gameObject);
-      sr.sprite = stats.inventoryItemSprite;
+      Image icon = newItem.GetComponentsInChildren<Image> ().First (img => img.gameObject != newItem.gameObject);
+      icon.sprite = stats.inventoryItemSprite;
       newItem.itemStats = stats;
       AddItemButton (newItem);
     }
