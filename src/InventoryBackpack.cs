@@ -112,8 +112,7 @@ public class InventoryBackpack : InventoryPanel
     List<ItemType> typesShouldBeUpdated = items.Where (ii => GameController.Instance.playerData.counterGathered [(int)ii.type] != ii.count).Select (ii => ii.type).ToList ();
     typesShouldBeUpdated.AddRange (typesShouldBeCreated);
     foreach (ItemType type in typesShouldBeUpdated) {
-      int countToSet = GameController.Instance.playerData.counterGathered [(int)type];
-      UpdateItemCount (type, countToSet);
+      UpdateItemCount (type, GameController.Instance.playerData.counterGathered [(int)type]);
     }
   }
 }
