@@ -7,7 +7,7 @@ using UnityEngine;
 public class ButtonYouTube : MonoBehaviour
 {
     /// <summary>
-    /// Atta the button in the scene.
+    /// Attach to the button in the scene.
     /// </summary>
     public void OpenUrlYouTube()
     {
